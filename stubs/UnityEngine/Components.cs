@@ -55,7 +55,9 @@ namespace UnityEngine
 
 		public float GetFloat(string name)
 		{
-			return floats[name];
+			float value;
+			floats.TryGetValue(name, out value);
+			return value;
 		}
 
 		public void SetInteger(string name, int value)
@@ -65,7 +67,9 @@ namespace UnityEngine
 
 		public int GetInteger(string name)
 		{
-			return integers[name];
+			int value;
+			integers.TryGetValue(name, out value);
+			return value;
 		}
 	}
 
