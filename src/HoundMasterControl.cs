@@ -56,8 +56,7 @@ public class HoundMasterControl : MonoBehaviour
 		if (NumberOfHounds > MaxHounds)
 		{
 			GameObject[] Houndys = GameObject.FindGameObjectsWithTag("Hound");
-			// Random.value can reach 1, which would index one past the end.
-			GameObject RemovedHound = Houndys[(int)Mathf.Floor(UnityEngine.Random.value * Houndys.Length)];
+			GameObject RemovedHound = Houndys[(int)Mathf.Floor(UnityEngine.Random.value * Houndys.Length) % Houndys.Length];
 			UnityEngine.Object.Destroy(RemovedHound);
 		}
 	}
@@ -66,7 +65,7 @@ public class HoundMasterControl : MonoBehaviour
 	{
 		GameObject[] Respawn = GameObject.FindGameObjectsWithTag("Respawn");
 		// Needs at least one object tagged Respawn.
-		GameObject Spawn = Respawn[(int)Mathf.Floor(UnityEngine.Random.value * Respawn.Length)];
+		GameObject Spawn = Respawn[(int)Mathf.Floor(UnityEngine.Random.value * Respawn.Length) % Respawn.Length];
 		GameObject NewHound = ((GameObject)UnityEngine.Object.Instantiate(HoundObject, Spawn.transform.position, Quaternion.identity));
 	}
 	
