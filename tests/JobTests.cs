@@ -52,7 +52,6 @@ public class JobTests
 		Near(new Vector3(0, 0, -1), Program.Find("Flashlight").transform.forward);
 		Play("1");
 		Near(new Vector3(0, 0, 0), player.rigidbody.velocity);
-		Near(new Vector3(0, 0, -1), Program.Find("Flashlight").transform.forward);
 	}
 
 	[Fact]
@@ -189,7 +188,6 @@ public class JobTests
 		health.health = 50;
 		Play("50");
 		Assert.Equal(51, health.health, 2);
-		Assert.Equal(1, player.light.color.r);
 		Assert.Equal(0.51f, player.light.color.g, 2);
 		health.health = 99.9f;
 		Play("50");

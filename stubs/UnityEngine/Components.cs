@@ -1,6 +1,5 @@
-// A plain stand-in for the game engine's API, not the engine: lights, sounds, bodies, animators and
-// collider boxes, with only the members that the scripts, the example and the tests call. No
-// physics engine and no renderer: a sound is a line on standard output, a body moves by its velocity.
+// A plain stand-in for the game engine's API, not the engine: lights, sounds (a line on standard
+// output), bodies, animators and collider boxes. No physics engine, no renderer.
 using System;
 using System.Collections.Generic;
 

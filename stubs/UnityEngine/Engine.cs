@@ -1,5 +1,4 @@
-// A plain stand-in for the game engine's frame loop, not the engine: it holds the running scene and
-// plays one fixed frame a call, finding each script's message methods by name as the engine does.
+// A plain stand-in for the game engine's frame loop, not the engine: the running scene, one frame a call.
 using System;
 using System.Collections.Generic;
 using System.Linq;

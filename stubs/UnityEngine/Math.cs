@@ -1,5 +1,4 @@
-// A plain stand-in for the game engine's API, not the engine: its vectors, turns, colours, maths,
-// random numbers, frame time, input axes and log, with only the members that the scripts call.
+// A plain stand-in for the game engine's API, not the engine: vectors, turns, maths, time, input, log.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,5 +1,4 @@
-// A plain stand-in for the game engine's API, not the engine: the scene's objects, their
-// components and transforms, with only the members that the scripts, the example and the tests call.
+// A plain stand-in for the game engine's API, not the engine: the scene's objects and components.
 using System;
 using System.Collections.Generic;
 
