@@ -44,31 +44,29 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-		readonly Dictionary<string, int> integers = new Dictionary<string, int>();
+		// Parameters by name; one not set reads 0.
+		readonly Dictionary<string, float> parameters = new Dictionary<string, float>();
 
 		public void SetFloat(string name, float value)
 		{
-			floats[name] = value;
+			parameters[name] = value;
 		}
 
 		public float GetFloat(string name)
 		{
 			float value;
-			floats.TryGetValue(name, out value);
+			parameters.TryGetValue(name, out value);
 			return value;
 		}
 
 		public void SetInteger(string name, int value)
 		{
-			integers[name] = value;
+			SetFloat(name, value);
 		}
 
 		public int GetInteger(string name)
 		{
-			int value;
-			integers.TryGetValue(name, out value);
-			return value;
+			return (int)GetFloat(name);
 		}
 	}
 
