@@ -165,7 +165,7 @@ public static class Program
 		Animator anim = (Animator)Find("Sprite").GetComponent(typeof(Animator));
 		return Invariant($"t={frames * Time.deltaTime:0.00} player={at}{(Engine.objects.Contains(player) ? "" : " removed")}")
 			+ Invariant($" health={((PlayerHealth)player.GetComponent(typeof(PlayerHealth))).health:0.0} sanity={((PlayerSanity)player.GetComponent(typeof(PlayerSanity))).PercentLeft:0.00}")
-			+ (glow.enabled ? Invariant($" light={glow.range:0.0} ({glow.color.r:0.00}, {glow.color.g:0.00}, {glow.color.b:0.00})") : " light=off")
+			+ Invariant($" light={glow.range:0.0} ({glow.color.r:0.00}, {glow.color.g:0.00}, {glow.color.b:0.00})") + (glow.enabled ? "" : " off")
 			+ " flashlight=" + (flashlight.light.enabled ? "lit" : "dark") + " hounds=" + hounds.Length + nearest
 			+ Invariant($" music normal={Find("NormalMusic").audio.volume:0.000} scary={Find("ScaryMusic").audio.volume:0.000} camera={Find("Camera").transform.position}")
 			+ Invariant($" facing={anim.GetInteger("Facing")} speed={anim.GetFloat("PlayerSpeed"):0.00} hint=") + (Find("HintText").activeSelf ? "shown" : "hidden")
