@@ -27,13 +27,12 @@ public class HoundControl : MonoBehaviour
 	public virtual void FixedUpdate()
 	{
 		Vector3 vectorToPlayer = (PlayerTarget.transform.position - transform.position).normalized;
-		// Hiding and RunAway each flip the direction, so a fleeing hound heads back toward a
-		// hiding player.
+		// Hiding or RunAway flips the direction once, so a hound flees either way.
 		if (((PlayerSanity)PlayerTarget.GetComponent(typeof(PlayerSanity))).isHiding)
 		{
 			vectorToPlayer = -vectorToPlayer;
 		}
-		if (RunAway)
+		else if (RunAway)
 		{
 			vectorToPlayer = -vectorToPlayer;
 		}

@@ -95,7 +95,10 @@ public class JobTests
 		Play("40 Flashlight=1");
 		Assert.True(hound.RunAway);
 		Assert.True(hound.rigidbody.velocity.z > 0);
-		Play("210");
+		Play("100 Horizontal=-1");
+		Play("25");
+		Assert.True(hound.rigidbody.velocity.z > 0);
+		Play("85");
 		Assert.False(hound.RunAway);
 	}
 
