@@ -16,12 +16,13 @@ public class FlashlightControl : MonoBehaviour
 	bool playedOffSound;
 	public FlashlightControl()
 	{
-		// Runs before the Inspector sets MaxCharge, so charge starts at the field default of 10.
+		// Runs before the Inspector sets MaxCharge; Start repeats it with the real value.
 		charge = MaxCharge;
 	}
 	
 	public virtual void Start()
 	{
+		charge = MaxCharge;
 	}
 	
 	public virtual void Update()

@@ -21,8 +21,7 @@ public class PlayerSanity : MonoBehaviour
 	public virtual void Start()
 	{
 		SecondsLeft = MaxSanitySeconds;
-		// Set to 100 until the first Update turns it into a 0 to 1 fraction.
-		PercentLeft = 100;
+		PercentLeft = 1;
 	}
 	
 	public virtual void Update()
