@@ -34,7 +34,7 @@ public class CabinetControl : MonoBehaviour
 				// The pill effect spawns two units above the cabinet.
 				UnityEngine.Object.Instantiate(PillEmitter, transform.position + new Vector3(0, 2, 0), Quaternion.identity);
 			}
-			GameObject deadCabinet = ((GameObject)UnityEngine.Object.Instantiate(UsedCabinet, transform.position, transform.rotation));
+			UnityEngine.Object.Instantiate(UsedCabinet, transform.position, transform.rotation);
 			UnityEngine.Object.Destroy(gameObject);
 		}
 	}

@@ -73,7 +73,7 @@ public class HoundControl : MonoBehaviour
 	{
 		if (collision.gameObject.tag == "Player")
 		{
-			((PlayerHealth)collision.gameObject.GetComponent(typeof(PlayerHealth))).health = ((PlayerHealth)collision.gameObject.GetComponent(typeof(PlayerHealth))).health - 25;
+			((PlayerHealth)collision.gameObject.GetComponent(typeof(PlayerHealth))).health -= 25;
 		}
 	}
 

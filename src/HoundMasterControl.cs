@@ -66,7 +66,7 @@ public class HoundMasterControl : MonoBehaviour
 		GameObject[] Respawn = GameObject.FindGameObjectsWithTag("Respawn");
 		// Needs at least one object tagged Respawn.
 		GameObject Spawn = Respawn[(int)Mathf.Floor(UnityEngine.Random.value * Respawn.Length) % Respawn.Length];
-		GameObject NewHound = ((GameObject)UnityEngine.Object.Instantiate(HoundObject, Spawn.transform.position, Quaternion.identity));
+		UnityEngine.Object.Instantiate(HoundObject, Spawn.transform.position, Quaternion.identity);
 	}
 	
 	public virtual void Main()

@@ -18,13 +18,12 @@ public class PlayerRender : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool flashlightOn = true;
 		// This sprite follows the player body rather than being a child of it.
 		transform.position = Player.transform.position;
 		anim.SetFloat("PlayerSpeed", Player.rigidbody.velocity.magnitude);
 		Vector3 direction = default(Vector3);
 		// A lit flashlight sets facing from its beam; otherwise movement direction is used.
-		if (Flashlight.light.enabled == flashlightOn)
+		if (Flashlight.light.enabled)
 		{
 			direction = Flashlight.transform.forward;
 			UnityEngine.Debug.Log(direction);
