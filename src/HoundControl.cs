@@ -43,7 +43,7 @@ public class HoundControl : MonoBehaviour
 		}
 		// A hound nearly at rest gets a random push along positive x and z only, since
 		// Random.value is 0 to 1.
-		if (rigidbody.velocity.magnitude < 0.5f)
+		if (rigidbody.velocity.magnitude < DeadZone)
 		{
 			UnityEngine.Debug.Log("Jerk force");
 			rigidbody.AddForce(new Vector3(UnityEngine.Random.value, 0, UnityEngine.Random.value) * JerkForce);
